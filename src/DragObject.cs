@@ -182,8 +182,8 @@ public class DragObject : MonoBehaviour {
                 other.gameObject.GetComponent<SpriteRenderer>().color = color;
                 if (color.a <= 0.1f)
                 {
-                    // This only changes the local copy and is never written back to the sprite.
                     color.a = 0;
+                    other.gameObject.GetComponent<SpriteRenderer>().color = color;
                 }
             }
 
