@@ -72,7 +72,7 @@ namespace UnityEngine
 
 		// Like Android's sdcard/Android/data/APP/files, so paths may climb to the sdcard.
 		public static string persistentDataPath {
-			get { return Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), "sdcard", "Android", "data", "footdoctor", "files")).FullName; }
+			get { return Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), "sdcard", "Android", "data", "app", "files")).FullName; }
 		}
 
 		// The level is built at the end of the frame.
