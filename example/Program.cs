@@ -130,7 +130,7 @@ public static class Program
 		return go;
 	}
 
-	// A button that taps find: a 3D box.
+	// A button that a tap's raycast hits: a 3D box.
 	static GameObject Box (string name, float x, float y, GameObject parent = null)
 	{
 		GameObject go = Make (name, x, y, parent);
