@@ -32,7 +32,6 @@ public class AppWarp : MonoBehaviour
 				// Stores one more than the value last read from the top ranker, so the saved
 				// network's count goes up by one each time.
 				scoreService.SaveUserScore (gameName, selectedAdNetwork, adNumber + 1, new UnityCallBack2 ());
-				LoadLeaderBoard ();
 		}
 
 		public void LoadLeaderBoard ()
@@ -64,6 +63,8 @@ public class UnityCallBack2 : AppWarp, App42CallBack
 
 		public void OnSuccess (object response)
 		{
+				// Reloads only once the save is stored, so the count read back is the new one.
+				AppWarp.instance.LoadLeaderBoard ();
 		}
 
 		public void OnException (Exception e)

@@ -118,10 +118,10 @@ public class Ballon : MonoBehaviour {
 
 
 
-		// A new balloon spawns only after the newest one rises above y = 8, so at most one balloon
-		// is spawned per frame. Each one is destroyed 10 seconds after it spawns, whether or not
-		// it was popped.
-		if(lastBallon.transform.position.y > 8.0f){
+		// A new balloon spawns only after the newest one rises above y = 8, or is destroyed before
+		// that, so at most one balloon is spawned per frame. Each one is destroyed 10 seconds after
+		// it spawns, whether or not it was popped.
+		if(lastBallon == null || lastBallon.transform.position.y > 8.0f){
 			lastBallon = Instantiate(ballu) as GameObject;
 			Destroy(lastBallon.gameObject,10.0f);
 			lastBallon.rigidbody.AddForce(Vector3.up*100.0f);

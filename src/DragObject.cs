@@ -197,13 +197,15 @@ public class DragObject : MonoBehaviour {
                 ParticlesObj[0].transform.position = transform.position;
                 ParticlesObj[0].SetActive(true);
                 Color color = other.gameObject.GetComponent<SpriteRenderer>().color;
-                // Fades at half the soap rate; below 0.1 alpha the crack counts as done and is
-                // destroyed, so each crack adds to the task count only once.
+                // Fades at half the soap rate; below 0.1 alpha the crack counts as done. It is hidden
+                // at once, as Destroy waits for the frame's end, so each crack adds to the task count
+                // only once.
                 color.a = Mathf.Lerp(color.a, 0, Time.deltaTime);
                 other.gameObject.GetComponent<SpriteRenderer>().color = color;
                 if (color.a <= 0.1f)
                 {
                     OnTrigger.AllTaskCompleted += 1;
+                    other.gameObject.SetActive(false);
                     Destroy(other.gameObject);
                 }
             }

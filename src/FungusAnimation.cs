@@ -20,10 +20,10 @@ public class FungusAnimation : MonoBehaviour {
                 finalLimit = false;
             }
         }
-        else if (transform.rotation.z >= -0.2)
+        else if (transform.localRotation.z >= -0.2)
         {
             transform.Rotate(0, 0, -10 * Time.deltaTime);
-            if (transform.rotation.z < 0.05f)
+            if (transform.localRotation.z < 0.05f)
             {
                 finalLimit = true;
             }

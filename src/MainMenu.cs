@@ -132,7 +132,7 @@ public class MainMenu : MonoBehaviour
     void OnButtonSoundOn()
     {
         // Any value other than 0 counts as on for the check in Start.
-        AudioListener.volume = 2;
+        AudioListener.volume = 1;
 
         SoundOn.SetActive(true);
         SoundOff.SetActive(false);

@@ -103,8 +103,8 @@ public class MainMenuCanvas : MonoBehaviour {
 
 	public void OnSoundOnOffButtonClick()
 	{
-		// soundUnit defaults to 0 when it has never been saved, so the first tap turns sound on.
-		if (PlayerPrefs.GetInt ("soundUnit") == 1) 
+		// soundUnit counts as 1 until it is saved, as sound starts on, so the first tap mutes.
+		if (PlayerPrefs.GetInt ("soundUnit", 1) == 1) 
 		{
 			PlayerPrefs.SetInt ("soundUnit", 0);
 			soundOnOffButton.image.sprite = soundOffSprite;

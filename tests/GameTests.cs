@@ -73,8 +73,12 @@ public class GameTests : Play
 		Assert.Equal ("Your Score: 5", The<Ballon> ().scoreGuiText.text);
 		Assert.Null (GameObject.Find ("ballon1"));
 		Assert.Equal (5, Printed.Split ('\n').Count (l => l.Trim () == "Emit BalloonEffect"));
+		// The next ones are heavier: each is gone after 10 seconds below y = 8, and one more comes.
+		The<Ballon> ().ballu.rigidbody.mass = 2;
 		Run ("wait 8");
 		Assert.True (At ("Balloons").y > start);
+		Assert.NotNull (GameObject.Find ("BalloonGroup(Clone)"));
+		Run ("wait 10");
 		Assert.NotNull (GameObject.Find ("BalloonGroup(Clone)"));
 	}
 

@@ -36,7 +36,7 @@ public class MenuTests : Play
 		Run ("send MainMenuCanvas OnBackButtonInsidePanels", "wait 0.1");
 		Assert.True (The<MainMenu> ().SoundOff.activeSelf);
 		Run ("click SoundOff");
-		Assert.Equal (2, AudioListener.volume);
+		Assert.Equal (1, AudioListener.volume);
 		Assert.True (The<MainMenu> ().SoundOn.activeSelf);
 	}
 
@@ -87,11 +87,14 @@ public class MenuTests : Play
 	[Fact]
 	public void SoundButtonIsSavedAndAppliedWhenTheMenuLoads ()
 	{
+		// Sound starts on, so the first tap mutes.
+		Run ("send MainMenuCanvas OnSoundOnOffButtonClick");
+		Assert.Equal ("sound-off", The<MainMenuCanvas> ().soundOnOffButton.image.sprite.name);
+		Assert.Equal (0, AudioListener.volume);
 		Run ("send MainMenuCanvas OnSoundOnOffButtonClick");
 		Assert.Equal ("sound-on", The<MainMenuCanvas> ().soundOnOffButton.image.sprite.name);
 		Assert.Equal (1, AudioListener.volume);
 		Run ("send MainMenuCanvas OnSoundOnOffButtonClick");
-		Assert.Equal ("sound-off", The<MainMenuCanvas> ().soundOnOffButton.image.sprite.name);
 		AudioListener.volume = 1;
 		Run ("send MainMenuCanvas OnBackButtonInsidePanels", "wait 0.1");
 		Assert.Equal (0, AudioListener.volume);
