@@ -87,6 +87,8 @@ public class GameTests : Play
 	{
 		string gallery = Path.Combine (Path.GetTempPath (), "sdcard", "DCIM", "Camera");
 		string image = Path.Combine (Application.persistentDataPath, "Image.png");
+		// On a new machine the gallery is not there yet.
+		Directory.CreateDirectory (gallery);
 		foreach (string file in new [] { Path.Combine (gallery, "screenshot0.png"), Path.Combine (gallery, "screenshot1.png"), image })
 			File.Delete (file);
 		Result ();
