@@ -71,47 +71,47 @@ public class Ballon : MonoBehaviour {
 						if (hitObjName == "ballon1") {
 			scoreCount++;
 
-			(transform.GetComponent<AudioSource>() as AudioSource).PlayOneShot(ballonExp);
+			transform.GetComponent<AudioSource>().PlayOneShot(ballonExp);
 			ballonEffect1.transform.position = new Vector3(balTem.transform.position.x, balTem.transform.position.y, 0);
-						ballonEffect1.GetComponent<ParticleEmitter>().Emit();
+						ballonEffect1.Emit();
 
-						hit.collider.transform.gameObject.SetActive(false);
+						hit.collider.gameObject.SetActive(false);
 						}
 
 
 			if (hitObjName == "ballon2") {
 				
 				scoreCount++;
-				(transform.GetComponent<AudioSource>() as AudioSource).PlayOneShot(ballonExp);
+				transform.GetComponent<AudioSource>().PlayOneShot(ballonExp);
 				ballonEffect1.transform.position = new Vector3(balTem.transform.position.x, balTem.transform.position.y, 0);
-				ballonEffect1.GetComponent<ParticleEmitter>().Emit();
+				ballonEffect1.Emit();
 				
-				hit.collider.transform.gameObject.SetActive(false);
+				hit.collider.gameObject.SetActive(false);
 			}
 
 						if (hitObjName == "ballon3") {
 							scoreCount++;
-							(transform.GetComponent<AudioSource>() as AudioSource).PlayOneShot(ballonExp);
+							transform.GetComponent<AudioSource>().PlayOneShot(ballonExp);
 							ballonEffect1.transform.position = new Vector3(balTem.transform.position.x, balTem.transform.position.y, 0);
-							ballonEffect1.GetComponent<ParticleEmitter>().Emit();
+							ballonEffect1.Emit();
 				
-							hit.collider.transform.gameObject.SetActive(false);
+							hit.collider.gameObject.SetActive(false);
 						}
 						if (hitObjName == "ballon4") {
 				scoreCount++;
-				(transform.GetComponent<AudioSource>() as AudioSource).PlayOneShot(ballonExp);
+				transform.GetComponent<AudioSource>().PlayOneShot(ballonExp);
 				ballonEffect1.transform.position = new Vector3(balTem.transform.position.x, balTem.transform.position.y, 0);
-				ballonEffect1.GetComponent<ParticleEmitter>().Emit();
+				ballonEffect1.Emit();
 				
-				hit.collider.transform.gameObject.SetActive(false);
+				hit.collider.gameObject.SetActive(false);
 			}
 						if (hitObjName == "ballon5") {
 				scoreCount++;
-				(transform.GetComponent<AudioSource>() as AudioSource).PlayOneShot(ballonExp);
+				transform.GetComponent<AudioSource>().PlayOneShot(ballonExp);
 				ballonEffect1.transform.position = new Vector3(balTem.transform.position.x, balTem.transform.position.y, 0);
-				ballonEffect1.GetComponent<ParticleEmitter>().Emit();
+				ballonEffect1.Emit();
 				
-				hit.collider.transform.gameObject.SetActive(false);
+				hit.collider.gameObject.SetActive(false);
 			}
 		}
 
@@ -123,7 +123,7 @@ public class Ballon : MonoBehaviour {
 		// it spawns, whether or not it was popped.
 		if(lastBallon == null || lastBallon.transform.position.y > 8.0f){
 			lastBallon = Instantiate(ballu) as GameObject;
-			Destroy(lastBallon.gameObject,10.0f);
+			Destroy(lastBallon,10.0f);
 			lastBallon.rigidbody.AddForce(Vector3.up*100.0f);
 		}
 	
