@@ -2,12 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.IO;
-using App42CSharp.App42Service.Storage;
-using App42CSharp.App42Service.User;
-using App42CSharp.App42Response;
 using System.Collections.Generic;
-using MiniJSON;
-using App42CSharp.App42Service.Upload;
 using UnityEngine.UI; 
 
 public class GuiManager : MonoBehaviour {
