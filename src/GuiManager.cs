@@ -67,7 +67,7 @@ public class GuiManager : MonoBehaviour {
 		completed = false;
 		BackScreen = false;
 		screen= new Vector2(Screen.width, Screen.height);
-		scale = new Vector2(screen.x / (float)optimalWidth, screen.y / (float)optimalHeight);
+		scale = new Vector2(screen.x / optimalWidth, screen.y / optimalHeight);
 	}
 	
 	// Update is called once per frame
@@ -219,8 +219,8 @@ public class GuiManager : MonoBehaviour {
 		Debug.Log("takeit");
 		// The stored count gives each screenshot its own number; it starts at 0 when the key is
 		// not yet set.
-		int temp = PlayerPrefs.GetInt("count");
-		Application.CaptureScreenshot ("../../../../DCIM/Camera/screenshot"+temp+".png");
+		int number = PlayerPrefs.GetInt("count");
+		Application.CaptureScreenshot ("../../../../DCIM/Camera/screenshot"+number+".png");
 
 		PlayerPrefs.SetInt("count",PlayerPrefs.GetInt("count")+1);
 	}
