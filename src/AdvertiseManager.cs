@@ -6,7 +6,7 @@ public class AdvertiseManager : MonoBehaviour
 		public static string selectedAdNetwork; 
 		public static string processStatus;
 		public GameObject admobObj;
-		private int counter1 = 0, counter2 = 0;
+		private int counter1 = 0, adTurn = 0;
 		
 		// Use this for initialization
 		void Start ()
@@ -101,13 +101,13 @@ public class AdvertiseManager : MonoBehaviour
 		{
 				// Alternates between the two networks. Call 1 shows AdMob, call 2 shows AppLovin
 				// and sets the counter to -1, and the increment brings it back to 0.
-				if (counter2 == 0) {
+				if (adTurn == 0) {
 						MyAdmob.instance.OnShowInterstitial ();
-				} else if (counter2 == 1) {
+				} else if (adTurn == 1) {
 						AppLovin.ShowInterstitial ();
-						counter2 = -1;
+						adTurn = -1;
 				}
-				counter2++;
+				adTurn++;
 		
 		}
 	

@@ -27,20 +27,20 @@ public class AppWarp : MonoBehaviour
 
 		public void SaveUserScore (string selectedAdNetwork)
 		{
-				ScoreBoardService scoreService = App42API.BuildScoreBoardService ();
+				ScoreBoardService boardService = App42API.BuildScoreBoardService ();
 				App42Log.SetDebug (true);
 				// Stores one more than the value last read from the top ranker, so the saved
 				// network's count goes up by one each time.
-				scoreService.SaveUserScore (gameName, selectedAdNetwork, adNumber + 1, new UnityCallBack2 ());
+				boardService.SaveUserScore (gameName, selectedAdNetwork, adNumber + 1, new UnityCallBack2 ());
 		}
 
 		public void LoadLeaderBoard ()
 		{
-				ScoreBoardService scoreService = App42API.BuildScoreBoardService ();
+				ScoreBoardService boardService = App42API.BuildScoreBoardService ();
 				App42Log.SetDebug (true);
 				// Asks only for the top ranker. The callback picks the ad network from that
 				// entry's user name.
-				scoreService.GetTopNRankers (gameName, 1, new UnityCallBack ());
+				boardService.GetTopNRankers (gameName, 1, new UnityCallBack ());
 		}
 
 		/// <summary>
